@@ -174,17 +174,16 @@ namespace ClieOp
                           Rekeningnummerbegunstigde = Rekeningnummerbegunstigde
                       }.ToString());
 
-            if (TransactiesoortIsOnzuiver)
-            {
-                sb.Append(PostPaymentType == PaymentType.DirectDebit
-                              ? new Naambetalerrecord {Naambetaler = _naambetaler}.ToString()
-                              : new Naambegunstigderecord {Naambegunstigde = _naambegunstigde}.ToString());
-            }
+            if (TransactiesoortIsOnzuiver && PostPaymentType == PaymentType.DirectDebit)
+                sb.Append(new Naambetalerrecord {Naambetaler = _naambetaler}.ToString());
 
             sb.Append(new Betalingskenmerkrecord {Betalingskenmerk = _betalingskenmerk}.ToString());
 
             foreach (var omschrijving in Omschrijvingen)
                 sb.Append(new Omschrijvingsrecord {Omschrijving = omschrijving}.ToString());
+
+            if (TransactiesoortIsOnzuiver && PostPaymentType != PaymentType.DirectDebit)
+                sb.Append(new Naambegunstigderecord {Naambegunstigde = _naambegunstigde}.ToString());
 
             return sb.ToString();
         }
