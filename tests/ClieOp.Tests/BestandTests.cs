@@ -18,7 +18,7 @@ namespace ClieOp.Tests
         /// <summary>
         /// Splits a file into its records, each of 50 characters and closed by CRLF.
         /// </summary>
-        internal static string[] Records(string bestand)
+        private static string[] Records(string bestand)
         {
             Assert.EndsWith("\r\n", bestand);
             var records = bestand.Substring(0, bestand.Length - 2).Split("\r\n");
