@@ -76,8 +76,8 @@ namespace ClieOp
         /// </summary>
         /// <param name="post">The Post to add.</param>
         /// <exception cref="ArgumentException">Thrown when more than 9,999 transactions are added to this batch.</exception>
-        /// <exception cref="ArgumentException">Thrown when <paramref name="post"/> is a business payment and this object is a direct debit batcher.</exception>
-        /// <exception cref="ArgumentException">Thrown when <paramref name="post"/> is a direct debit and this object is a business payment batcher.</exception>
+        /// <exception cref="ArgumentException">Thrown when <paramref name="post"/> is a business payment and this object is a direct debit batch.</exception>
+        /// <exception cref="ArgumentException">Thrown when <paramref name="post"/> is a direct debit and this object is a business payment batch.</exception>
         public void AddPost(Post post)
         {
             if (_posten.Count >= 9999)

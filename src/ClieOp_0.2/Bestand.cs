@@ -159,7 +159,7 @@ namespace ClieOp
         }
 
         /// <summary>
-        /// Writes the <see cref="string"/> semi-returned from <see cref="ToString"/> to the file at <paramref name="fileName"/>.
+        /// Writes the <see cref="string"/> returned by <see cref="ToString"/> to the file at <paramref name="fileName"/>.
         /// </summary>
         /// <param name="fileName">The file to write the data to.</param>
         public void WriteToFile(string fileName)

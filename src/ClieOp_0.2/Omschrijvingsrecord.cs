@@ -21,12 +21,12 @@ namespace ClieOp
         }
 
         /// <summary>
-        // Returns a <see cref="string"/> representation of the object.
+        /// Returns a <see cref="string"/> representation of the object.
         /// </summary>
         /// <returns>A <see cref="string"/> representation of the object.</returns>
         internal new string ToString()
         {
-            return _recordcode  + _variantcode + _omschrijving + _filler + NewLine;
+            return _recordcode + _variantcode + _omschrijving + _filler + NewLine;
         }
 
         #region Private members

@@ -16,7 +16,7 @@ namespace ClieOp
         /// Initializes a new instance of the <see cref="Post"/> class, for direct debit transactions.
         /// </summary>
         /// <param name="bedragEur">The amount in euros.</param>
-        /// <param name="rekeningnummerbetaler">The <paramref name="naambetaler"/>'s account, a general number or a bank account if it's greater's than 9 digits.</param>
+        /// <param name="rekeningnummerbetaler">The <paramref name="naambetaler"/>'s account, a general number or a bank account if it has 9 digits or more.</param>
         /// <param name="naambetaler">The payer's name, used if the account number is a general number.</param>
         /// <param name="betalingskenmerk">The payment attribute for this transaction.</param>
         /// <exception cref="ArgumentException">Thrown when <paramref name="rekeningnummerbetaler"/> isn't a valid bank account.</exception>
@@ -42,10 +42,10 @@ namespace ClieOp
         /// Initializes a new instance of the <see cref="Post"/> class, for business payment transactions.
         /// </summary>
         /// <param name="bedragEur">The amount in euros.</param>
-        /// <param name="rekeningnummerbegunstigde">The <paramref name="naambegunstigde"/>'s account, a general number or a bank account if it's greater's than 9 digits.</param>
+        /// <param name="rekeningnummerbegunstigde">The <paramref name="naambegunstigde"/>'s account, a general number or a bank account if it has 9 digits or more.</param>
         /// <param name="naambegunstigde">The payee's name, used if the account number is a general number.</param>
         /// <param name="betalingskenmerk">The payment attribute for this transaction.</param>
-        /// <param name="paymentType">A business type (second or salary).</param>
+        /// <param name="paymentType">A business type (creditor or salary).</param>
         /// <exception cref="ArgumentException">Thrown when <paramref name="rekeningnummerbegunstigde"/> isn't a valid bank account.</exception>
         /// <exception cref="ArgumentException">Thrown when <paramref name="paymentType"/> is set to <see cref="Post.PaymentType.DirectDebit"/>.</exception>
         public Post(decimal bedragEur, long rekeningnummerbegunstigde, string naambegunstigde, string betalingskenmerk, PaymentType paymentType)

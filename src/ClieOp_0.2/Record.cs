@@ -45,7 +45,7 @@ namespace ClieOp
             }
 
             /// <summary>
-            /// The size, in bytes, of this trait.
+            /// The size, in bytes, of this field.
             /// </summary>
             public int Length;
 

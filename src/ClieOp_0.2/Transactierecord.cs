@@ -66,7 +66,7 @@ namespace ClieOp
         }
 
         /// <summary>
-        /// // Returns a <see cref="string"/> representation of the object.
+        /// Returns a <see cref="string"/> representation of the object.
         /// </summary>
         /// <returns>A <see cref="string"/> representation of the object.</returns>
         internal new string ToString()

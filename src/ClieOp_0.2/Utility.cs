@@ -76,10 +76,10 @@ namespace ClieOp
         }
 
         /// <summary>
-        /// Returns the validity status of <param name="account"/> as a bank account.
+        /// Returns the validity status of <paramref name="account"/> as a bank account.
         /// </summary>
         /// <param name="account">The account to check.</param>
-        /// <returns>The validity status of <param name="account"/> as a bank account.</returns>
+        /// <returns>The validity status of <paramref name="account"/> as a bank account.</returns>
         public static BankAccountCheckStatus IsValidBankaccount(long account)
         {
             var strNum = account.ToString(Ci);
