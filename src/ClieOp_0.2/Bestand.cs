@@ -164,9 +164,9 @@ namespace ClieOp
         /// <param name="fileName">The file to write the data to.</param>
         public void WriteToFile(string fileName)
         {
-            var fileProvider = new StreamWriter(fileName);
-            fileProvider.Write(ToString());
-            fileProvider.Close();
+            var writer = new StreamWriter(fileName);
+            writer.Write(ToString());
+            writer.Close();
         }
 
         #region Private members
