@@ -82,23 +82,23 @@ namespace ClieOp
             /// <summary>
             /// Implicitly concatenates a string to a <see cref="Field"/> object.
             /// </summary>
-            /// <param name="field1">The string.</param>
-            /// <param name="field2">The object.</param>
+            /// <param name="str">The string.</param>
+            /// <param name="field">The object.</param>
             /// <returns>A <see cref="string"/> representation of the two objects.</returns>
-            public static string operator +(string field1, Field field2)
+            public static string operator +(string str, Field field)
             {
-                return field1 + field2.ToString();
+                return str + field.ToString();
             }
 
             /// <summary>
             /// Implicitly concatenates a <see cref="Field"/> object to a string.
             /// </summary>
-            /// <param name="field1">The object.</param>
-            /// <param name="field2">The string.</param>
+            /// <param name="field">The object.</param>
+            /// <param name="str">The string.</param>
             /// <returns>A <see cref="string"/> representation of the two objects.</returns>
-            public static string operator +(Field field1, string field2)
+            public static string operator +(Field field, string str)
             {
-                return field1.ToString() + field2;
+                return field.ToString() + str;
             }
         }
 
