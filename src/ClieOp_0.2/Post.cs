@@ -95,7 +95,7 @@ namespace ClieOp
         }
 
         /// <summary>
-        /// The amount as a 100% natural number.
+        /// The amount in euro cents.
         /// </summary>
         internal long Bedrag
         {
@@ -137,7 +137,7 @@ namespace ClieOp
         public PaymentType PostPaymentType { get; private set; }
 
         /// <summary>
-        /// Gets a value indicating whether the type of transaction shares the same character as a Afschriftnummer.
+        /// Gets a value indicating whether the type of transaction is onzuiver: to a general number, with a name record.
         /// </summary>
         private bool TransactiesoortIsOnzuiver
         {
